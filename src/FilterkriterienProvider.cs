@@ -302,7 +302,7 @@ namespace Implementationen.WebService
             };
             filter.FilterListe.Add(new Filterkriterium
             {
-                Filtertyp = Filtertyp.HerstInfo,
+                Filtertyp = Filtertyp.Tabellenfeld,
                 Operator = Operator.Gleich,
                 Wert = 1,
                 Tabellenfeld = "zast_ist_Verbandskatalog"

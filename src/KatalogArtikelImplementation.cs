@@ -99,7 +99,7 @@ namespace Implementationen.WebService
 		{
 			// Relies on Eigenschaften being non-null, which holds for articles built by this class
 			// because the list is created up front.
-			var artikeleigenschaft = katalogArtikel.Eigenschaften.FirstOrDefault(x => x.Typ == KatalogArtikelEigenschaftstypen.Typ[Artikeleigenschaft.Display]);
+			var artikeleigenschaft = katalogArtikel.Eigenschaften.FirstOrDefault(x => x.Typ == KatalogArtikelEigenschaftstypen.Typ[Artikeleigenschaft.Displayartikel]);
 			return artikeleigenschaft != null;
 		}
 

@@ -39,13 +39,13 @@ namespace Implementationen.WebService
         private IList<Filterkriterium> _ErstelleFilter(IEnumerable<int> wlikeys)
         {
             // One outer criterion carries every key comparison as its child, combined with logical
-            // AND. With keys 3 and 7 that gives wlie_key_wlie = 3 AND wlie_key_wlie = 7.
+            // OR. With keys 3 and 7 that gives wlie_key_wlie = 3 OR wlie_key_wlie = 7.
             var filter = new List<Filterkriterium>
                 {
                     new Filterkriterium
                         {
                             FilterListe = new List<Filterkriterium>(),
-                            Filtertyp = Filtertyp.VerknuepfungLogischesUnd
+                            Filtertyp = Filtertyp.Oder
                         }
                 };
 

@@ -1,0 +1,7 @@
+namespace ElvoNex
+{
+    public interface IDateiErzeuger
+    {
+        void SchreibeDatenInDatei(string dateiname, byte[] daten);
+    }
+}

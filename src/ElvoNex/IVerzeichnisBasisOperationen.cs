@@ -1,0 +1,8 @@
+namespace ElvoNex
+{
+    public interface IVerzeichnisBasisOperationen
+    {
+        bool ExistiertDasVerzeichnis(string verzeichnis);
+        void ErstelleVerzeichnis(string verzeichnis);
+    }
+}

@@ -1,0 +1,10 @@
+namespace ElvoNex
+{
+    public enum LogLevel
+    {
+        Trace,
+        Debug,
+        Info,
+        Error
+    }
+}

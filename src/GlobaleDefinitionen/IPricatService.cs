@@ -1,0 +1,7 @@
+namespace GlobaleDefinitionen
+{
+    public interface IPricatService
+    {
+        FehlerObjekt Speichere(ServerParameter parameter, Pricat katalog);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace GlobaleDefinitionen
+{
+    public interface IWkspService
+    {
+        ObservableCollection<Wksp> HoleAlleFuerFilter(ServerParameter parameter, IList<Filterkriterium> filter);
+    }
+}

@@ -1,0 +1,7 @@
+namespace GlobaleDefinitionen
+{
+    public interface IWoptService
+    {
+        T HoleOption<T>(ServerParameter parameter, int nummer);
+    }
+}

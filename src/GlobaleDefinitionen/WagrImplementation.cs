@@ -1,0 +1,11 @@
+using ElvoNex.Datenzugriff;
+
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Reads table wagr.
+    /// </summary>
+    public class WagrImplementation : TabellenZugriff<Wagr>, IWagrService
+    {
+    }
+}

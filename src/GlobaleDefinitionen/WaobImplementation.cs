@@ -1,0 +1,11 @@
+using ElvoNex.Datenzugriff;
+
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Reads table waob.
+    /// </summary>
+    public class WaobImplementation : TabellenZugriff<Waob>, IWaobService
+    {
+    }
+}

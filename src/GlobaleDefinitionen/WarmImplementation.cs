@@ -1,0 +1,11 @@
+using ElvoNex.Datenzugriff;
+
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Reads table warm.
+    /// </summary>
+    public class WarmImplementation : TabellenZugriff<Warm>, IWarmService
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using ElvoNex.Datenzugriff;
+
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Reads table wesk.
+    /// </summary>
+    public class WeskImplementation : TabellenZugriff<Wesk>, IWeskService
+    {
+    }
+}

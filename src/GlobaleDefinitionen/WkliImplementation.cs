@@ -1,0 +1,11 @@
+using ElvoNex.Datenzugriff;
+
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Reads table wkli.
+    /// </summary>
+    public class WkliImplementation : TabellenZugriff<Wkli>, IWkliService
+    {
+    }
+}

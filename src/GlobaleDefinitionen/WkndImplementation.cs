@@ -1,0 +1,11 @@
+using ElvoNex.Datenzugriff;
+
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Reads table wknd.
+    /// </summary>
+    public class WkndImplementation : TabellenZugriff<Wknd>, IWkndService
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using ElvoNex.Datenzugriff;
+
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Reads table wksk.
+    /// </summary>
+    public class WkskImplementation : TabellenZugriff<Wksk>, IWkskService
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Implementationen.Verschluesselung
+{
+    public interface ICryptoProvider
+    {
+        string Decrypt(string verschluesselt);
+    }
+}
