@@ -113,9 +113,9 @@ namespace Implementationen.WebService
             try
             {
                 bildpfad = _PfadErsteller.ErstelleBildpfad(gln);
-                // The trailing separator is kept; Path.Combine appends the image name directly
-                // after it.
-                bildpfad += "\\klein\\";
+                // The small image lies in the "klein" subfolder; Path.Combine appends the image
+                // name to it.
+                bildpfad = Path.Combine(bildpfad, "klein");
             }
             catch (Exception ex)
             {

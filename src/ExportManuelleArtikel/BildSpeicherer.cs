@@ -8,7 +8,7 @@ namespace Implementationen.WebService.ExportManuelleArtikel
 {
     public class BildSpeicherer : IBildSpeicherer
     {
-        private const string _Klein = @"\klein\";
+        private const string _Klein = "/klein/";
         private readonly IBildPfadErsteller _PfadErsteller;
         private readonly IDateiErzeuger _DateiErzeuger;
         private readonly IVerzeichnisBasisOperationen _VerzeichnisBasisOperationen;
