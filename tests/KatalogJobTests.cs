@@ -108,10 +108,10 @@ namespace Backend.Tests
             TestDatenbank.FuegeEin("wknd", new { wknd_iln = "4000000000999", wknd_nr = "999", wknd_darf = 0 });
             var suche = new KatalogArtikelListenSuchParameter { LiefHerstGln = _Lieferant, CountryId = "DE" };
 
-            Assert.Contains("nicht gefunden", Assert.Throws<FaultException>(() => _Dienst.HoleAuswahlArtikel(_Gln, TestDatenbank.Verschluessele("101"), suche, null)).Message);
-            Assert.Contains("keine Berechtigung", Assert.Throws<FaultException>(() => _Dienst.HoleAuswahlArtikel(TestDatenbank.Verschluessele("4000000000999"), TestDatenbank.Verschluessele("999"), suche, null)).Message);
-            Assert.Contains("Dekodieren", Assert.Throws<FaultException>(() => _Dienst.HoleBilder("4000000000100", _Nr, new[] { "4000000000017" })).Message);
-            Assert.Throws<FaultException>(() => _Dienst.HoleKatalogArtikel(_Gln, _Nr, "", "DE", new KatalogArtikelSchluessel[0]));
+            Assert.Contains("nicht gefunden", Assert.Throws<FaultException<string>>(() => _Dienst.HoleAuswahlArtikel(_Gln, TestDatenbank.Verschluessele("101"), suche, null)).Message);
+            Assert.Contains("keine Berechtigung", Assert.Throws<FaultException<string>>(() => _Dienst.HoleAuswahlArtikel(TestDatenbank.Verschluessele("4000000000999"), TestDatenbank.Verschluessele("999"), suche, null)).Message);
+            Assert.Contains("Dekodieren", Assert.Throws<FaultException<string>>(() => _Dienst.HoleBilder("4000000000100", _Nr, new[] { "4000000000017" })).Message);
+            Assert.Throws<FaultException<string>>(() => _Dienst.HoleKatalogArtikel(_Gln, _Nr, "", "DE", new KatalogArtikelSchluessel[0]));
         }
 
         private static void _Artikel(int keyWaka, int keyWart, string ean, object weitere)

@@ -102,7 +102,7 @@ namespace Implementationen.WebService.Host
         {
             if (!kundeGeprueft)
             {
-                throw new FaultException(pruefer.Fehler);
+                throw new FaultException<string>(pruefer.Fehler, pruefer.Fehler);
             }
         }
 
