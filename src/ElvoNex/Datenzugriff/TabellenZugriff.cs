@@ -17,7 +17,7 @@ namespace ElvoNex.Datenzugriff
     /// beside the rest; alternatives are the entries of type Oder or HerstInfo, and every entry of
     /// an Oder group. An entry with a FilterListe is the bracket of that list; any other compares
     /// its Tabellenfeld (up to the first blank) by its Operator with Wert as a parameter, and
-    /// SelectIn puts Wert verbatim into IN (...).
+    /// SelectIn puts Wert verbatim into IN (...). An empty filter list selects no rows.
     /// </summary>
     public class TabellenZugriff<T> where T : new()
     {
@@ -72,8 +72,8 @@ namespace ElvoNex.Datenzugriff
         {
             var befehl = verbindung.CreateCommand();
             befehl.Parameters.AddRange(weitere);
-            var bedingung = _ErstelleBedingung(filter, befehl, false);
-            befehl.CommandText = text + (bedingung.Length > 0 ? " WHERE " + bedingung : string.Empty) + " " + anhang;
+            var bedingung = filter.Any() ? _ErstelleBedingung(filter, befehl, false) : "FALSE";
+            befehl.CommandText = text + " WHERE " + bedingung + " " + anhang;
             return befehl;
         }
 
