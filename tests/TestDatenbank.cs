@@ -21,7 +21,7 @@ namespace Backend.Tests
         {
             foreach (var tabelle in tabellen)
             {
-                FuehreAus("DELETE FROM " + tabelle);
+                _FuehreAus("DELETE FROM " + tabelle);
             }
         }
 
@@ -38,7 +38,7 @@ namespace Backend.Tests
                     spalten[eigenschaft.Name] = eigenschaft.GetValue(teil);
                 }
             }
-            FuehreAus(string.Format("INSERT INTO {0} ({1}) VALUES ({2})", tabelle, string.Join(", ", spalten.Keys), string.Join(", ", spalten.Keys.Select(x => "@" + x))),
+            _FuehreAus(string.Format("INSERT INTO {0} ({1}) VALUES ({2})", tabelle, string.Join(", ", spalten.Keys), string.Join(", ", spalten.Keys.Select(x => "@" + x))),
                 spalten.Select(x => new MySqlParameter("@" + x.Key, x.Value)).ToArray());
         }
 
@@ -67,7 +67,7 @@ namespace Backend.Tests
             return Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(2 * i, 2), 16)).ToArray();
         }
 
-        private static void FuehreAus(string sql, params MySqlParameter[] parameter)
+        private static void _FuehreAus(string sql, params MySqlParameter[] parameter)
         {
             using (var verbindung = _Verbindung())
             using (var befehl = new MySqlCommand(sql, verbindung))
