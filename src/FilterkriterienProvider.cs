@@ -108,9 +108,8 @@ namespace Implementationen.WebService
 
         private void _HoleLandVomMapper()
         {
-            // MappeLand throws on an empty CountryId, so a search without a country fails here
-            // even when other filters are set.
-            _Land = _LaenderKennzeichenKorrigierer.MappeLand(_Suchparameter.CountryId);
+            // A search without a country leaves _Land empty, so no country filter is added.
+            _Land = string.IsNullOrEmpty(_Suchparameter.CountryId) ? string.Empty : _LaenderKennzeichenKorrigierer.MappeLand(_Suchparameter.CountryId);
         }
 
         private void _PruefeParameter(KatalogArtikelListenSuchParameter suchparameter)
@@ -504,10 +503,8 @@ namespace Implementationen.WebService
 
         private bool _FilterNichtGesetzt(KatalogArtikelListenSuchParameter suchparameter)
         {
-            // LiefHerstGln is checked twice. KatalogExact and Ausfuehrung do not count as a set
-            // filter.
             return string.IsNullOrEmpty(suchparameter.BestNr) && string.IsNullOrEmpty(suchparameter.Fedas) && string.IsNullOrEmpty(suchparameter.Katalog)
-                   && string.IsNullOrEmpty(suchparameter.LiefHerstGln) && string.IsNullOrEmpty(suchparameter.LiefHerstGln) && string.IsNullOrEmpty(suchparameter.Warengruppe) 
+                   && string.IsNullOrEmpty(suchparameter.LiefHerstGln) && string.IsNullOrEmpty(suchparameter.KatalogExact) && string.IsNullOrEmpty(suchparameter.Ausfuehrung) && string.IsNullOrEmpty(suchparameter.Warengruppe) 
                    && string.IsNullOrEmpty(suchparameter.Modell) && string.IsNullOrEmpty(suchparameter.CountryId) && !suchparameter.Liefertermin.HasValue
                    && !suchparameter.NosFaehig.HasValue && suchparameter.JzKz == 0 && (suchparameter.Eanliste == null || !suchparameter.Eanliste.Any()) 
                    && string.IsNullOrEmpty(suchparameter.HandelsmarkenBez) && string.IsNullOrEmpty(suchparameter.Saisonbezeichnung) && !suchparameter.LetzteArtikelAenderung.HasValue;

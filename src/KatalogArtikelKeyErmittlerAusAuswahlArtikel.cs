@@ -66,10 +66,8 @@ namespace Implementationen.WebService
 
 		private bool _HoleAuswahlArtikelListe(WsArtikelListenSuchParameter suchparameter, string sortierung)
 		{
-			// string.Join throws if Eanliste is null, so a search without an EAN list fails here
-			// before any lookup.
 			var meldung = string.Format("HoleAlleFuerNurMemTab: KundenIln: {0}, KundenNr: {1}, LiefHerstGln: {2}, Katalog: {3}, CountryId: {4}, NosFäehig: {5}, EanListe: {6}",
-				suchparameter.KundenIln, suchparameter.KundenNr, suchparameter.LiefHerstGln, suchparameter.Katalog, suchparameter.CountryId, suchparameter.NosFaehig, string.Join("/",suchparameter.Eanliste));
+				suchparameter.KundenIln, suchparameter.KundenNr, suchparameter.LiefHerstGln, suchparameter.Katalog, suchparameter.CountryId, suchparameter.NosFaehig, string.Join("/",suchparameter.Eanliste ?? Enumerable.Empty<string>()));
 
             LogSchreiber.SchreibeLogEintrag(LogLevel.Error, meldung, "Dev", "Profiler", null);
 

@@ -60,6 +60,7 @@ namespace Backend.Tests
             Assert.Equal(new[] { "1", "3" }, _Suche(new KatalogArtikelListenSuchParameter { LiefHerstGln = "G", BestNr = "AB-123", CountryId = "D", NurHerstellerSuche = true }));
             Assert.Equal(new[] { "4" }, _Suche(new KatalogArtikelListenSuchParameter { LiefHerstGln = "G", BestNr = "AB-123", CountryId = "CH" }));
             Assert.Empty(_Suche(new KatalogArtikelListenSuchParameter { CountryId = "D" }));
+            Assert.Equal(new[] { "1", "2", "3", "4", "5" }, _Suche(new KatalogArtikelListenSuchParameter { LiefHerstGln = "G", BestNr = "AB-123" }));
         }
 
         [Fact]

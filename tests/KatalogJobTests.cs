@@ -77,6 +77,7 @@ namespace Backend.Tests
             var artikel = _Dienst.HoleKatalogArtikelFuerSuche(_Gln, _Nr, suche, null);
 
             Assert.Equal("L-6", artikel.LieferantenBestellNr);
+            Assert.Equal("L-6", _Dienst.HoleKatalogArtikelFuerSuche(_Gln, _Nr, new WsArtikelListenSuchParameter { LiefHerstGln = _Lieferant, CountryId = "DE" }, null).LieferantenBestellNr);
         }
 
         [Fact]
