@@ -61,11 +61,11 @@ namespace Implementationen.WebService
                 var liste = _SucheKundeImplementation.HoleAlleZuordnungen(_ServerParameter, KundenGln);
 
                 // A customer with no assignment rows is still allowed; only the supplement flag
-                // stays false.
+                // stays false. It is set only when the supplier is among the assignments.
                 if (_KundeNichtInTabelle(liste))
                     return true;
 
-                KundenLieferantenErgaenzungNutzen = true;
+                KundenLieferantenErgaenzungNutzen = liste.Any(x => x.wkli_lief_gln == lieferantenGln);
 
                 return true;
             }
@@ -130,15 +130,14 @@ namespace Implementationen.WebService
             _ErstelleServerParameter();
             var kunde = _ErmittleKunde();
 
+            // A lookup that failed returns null and keeps the message set in its catch.
             if (kunde == null)
             {
-                Fehler = string.Format("Kunde Gln: {0} Nr: {1} nicht gefunden.", KundenGln, KundenNr);
+                if (string.IsNullOrEmpty(Fehler))
+                    Fehler = string.Format("Kunde Gln: {0} Nr: {1} nicht gefunden.", KundenGln, KundenNr);
                 return false;
             }
 
-            // A lookup that failed returns an empty Wknd rather than null. It is then refused here
-            // as long as wknd_darf defaults to false, and the message set in the catch is
-            // overwritten.
             if (!kunde.wknd_darf)
             {
                 Fehler = string.Format("Kunde Gln: {0} Nr: {1} hat keine Berechtigung.", KundenGln, KundenNr);
@@ -164,7 +163,7 @@ namespace Implementationen.WebService
             {
                 Fehler = string.Format("Fehler beim Holen des Kunden für: KundenGln: {0}, LiefKundenNr {1}, {2}", KundenGln, KundenNr, e.Message);
 
-                return new Wknd();
+                return null;
             }
         }
 

@@ -6,6 +6,7 @@ using System.Linq;
 using System.ServiceModel;
 using GlobaleDefinitionen;
 using GlobaleDefinitionen.WebService;
+using Implementationen.WebService;
 using Implementationen.WebService.Host;
 using Xunit;
 
@@ -113,6 +114,17 @@ namespace Backend.Tests
             Assert.Contains("keine Berechtigung", Assert.Throws<FaultException<string>>(() => _Dienst.HoleAuswahlArtikel(TestDatenbank.Verschluessele("4000000000999"), TestDatenbank.Verschluessele("999"), suche, null)).Message);
             Assert.Contains("Dekodieren", Assert.Throws<FaultException<string>>(() => _Dienst.HoleBilder("4000000000100", _Nr, new[] { "4000000000017" })).Message);
             Assert.Throws<FaultException<string>>(() => _Dienst.HoleKatalogArtikel(_Gln, _Nr, "", "DE", new KatalogArtikelSchluessel[0]));
+        }
+
+        [Fact]
+        public void J14_LieferantenErgaenzungNurFuerEinenZugeordnetenLieferanten()
+        {
+            TestDatenbank.FuegeEin("wkli", new { wkli_kund_gln = "4000000000100", wkli_lief_gln = _Lieferant });
+            var pruefer = new KundenPruefer();
+
+            Assert.True(pruefer.PruefeKunden(_Gln, _Nr, _Lieferant) && pruefer.KundenLieferantenErgaenzungNutzen);
+            Assert.True(pruefer.PruefeKunden(_Gln, _Nr, _Hersteller));
+            Assert.False(pruefer.KundenLieferantenErgaenzungNutzen);
         }
 
         private static void _Artikel(int keyWaka, int keyWart, string ean, object weitere)
