@@ -25,9 +25,7 @@ namespace Implementationen.WebService
         {
             if (ReferenceEquals(null, other)) return false;
             if (ReferenceEquals(this, other)) return true;
-            // The collections are read without null checks, so both instances need all three lists
-            // set before Equals is called.
-            return Equals(Waka, other.Waka) && Equals(Wkat, other.Wkat) && WagrListe.All(other.WagrListe.Contains) && other.WagrListe.All(WagrListe.Contains) && WkprListe.All(other.WkprListe.Contains) && other.WkprListe.All(WkprListe.Contains) && Equals(Wart, other.Wart) && WsSortimentListe.All(other.WsSortimentListe.Contains) && other.WsSortimentListe.All(WsSortimentListe.Contains) && Equals(Warm, other.Warm) && string.Equals(ExakteEigenschaften, other.ExakteEigenschaften) && string.Equals(Onlinebeschreibung, other.Onlinebeschreibung);
+            return Equals(Waka, other.Waka) && Equals(Wkat, other.Wkat) && _SindGleicheMengen(WagrListe, other.WagrListe) && _SindGleicheMengen(WkprListe, other.WkprListe) && Equals(Wart, other.Wart) && _SindGleicheMengen(WsSortimentListe, other.WsSortimentListe) && Equals(Warm, other.Warm) && string.Equals(ExakteEigenschaften, other.ExakteEigenschaften) && string.Equals(Onlinebeschreibung, other.Onlinebeschreibung);
         }
 
         /// <summary>
@@ -52,16 +50,30 @@ namespace Implementationen.WebService
             {
                 var hashCode = (Waka != null ? Waka.GetHashCode() : 0);
                 hashCode = (hashCode*397) ^ (Wkat != null ? Wkat.GetHashCode() : 0);
-                // The collections contribute their own GetHashCode, not a hash of their contents.
-                hashCode = (hashCode*397) ^ (WagrListe != null ? WagrListe.GetHashCode() : 0);
-                hashCode = (hashCode*397) ^ (WkprListe != null ? WkprListe.GetHashCode() : 0);
+                // The collections contribute a hash of their contents, as Equals compares them.
+                hashCode = (hashCode*397) ^ _MengenHash(WagrListe);
+                hashCode = (hashCode*397) ^ _MengenHash(WkprListe);
                 hashCode = (hashCode*397) ^ (Wart != null ? Wart.GetHashCode() : 0);
-                hashCode = (hashCode*397) ^ (WsSortimentListe != null ? WsSortimentListe.GetHashCode() : 0);
+                hashCode = (hashCode*397) ^ _MengenHash(WsSortimentListe);
                 hashCode = (hashCode*397) ^ (Warm != null ? Warm.GetHashCode() : 0);
                 hashCode = (hashCode*397) ^ (ExakteEigenschaften != null ? ExakteEigenschaften.GetHashCode() : 0);
                 hashCode = (hashCode*397) ^ (Onlinebeschreibung != null ? Onlinebeschreibung.GetHashCode() : 0);
                 return hashCode;
             }
+        }
+
+        private static bool _SindGleicheMengen<T>(ObservableCollection<T> links, ObservableCollection<T> rechts)
+        {
+            if (links == null || rechts == null) return links == rechts;
+            return links.All(rechts.Contains) && rechts.All(links.Contains);
+        }
+
+        /// <summary>
+        /// Order and duplicates do not change the hash, as they do not change Equals.
+        /// </summary>
+        private static int _MengenHash<T>(ObservableCollection<T> liste)
+        {
+            return liste == null ? 0 : liste.Distinct().Aggregate(0, (hash, x) => hash ^ (x != null ? x.GetHashCode() : 0));
         }
 
         /// <summary>

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -67,6 +69,15 @@ namespace Backend.Tests
             Assert.Equal("display.jpg", artikel[0].Bild.Name);
             Assert.Equal(640, _Breite(artikel[0].Bild.Bild));
             Assert.Equal(1, TestDatenbank.Lies("SELECT wart_zugriffe FROM wart WHERE wart_key_wart = 10"));
+        }
+
+        [Fact]
+        public void J3_UmsetzerDatenMitGleichenListeninhaltenSindGleichUndGebenDenGleichenHash()
+        {
+            var wagr = new Wagr();
+            Func<Wagr[], UmsetzerDaten> daten = wagrs => new UmsetzerDaten { WagrListe = new ObservableCollection<Wagr>(wagrs), WkprListe = new ObservableCollection<Wkpr>(), WsSortimentListe = new ObservableCollection<WsSortiment>() };
+
+            Assert.Single(new HashSet<UmsetzerDaten> { daten(new[] { wagr }), daten(new[] { wagr, wagr }) });
         }
 
         [Fact]
