@@ -72,8 +72,10 @@ namespace Implementationen.WebService
 			    {
 				    // Reduced images are scaled to 640 x 480 with the limit 1048576 (1024 * 1024)
 				    // passed to the scaler; full images are loaded unchanged.
-				    Image bild = klein ? _BildSkalierer.VerkleinereBild(dateiname, 640, 480, 1048576) : HoleBildAus(dateiname);
-				    bilddaten = _ErstelleBild(bild);
+				    using (Image bild = klein ? _BildSkalierer.VerkleinereBild(dateiname, 640, 480, 1048576) : HoleBildAus(dateiname))
+				    {
+					    bilddaten = _ErstelleBild(bild);
+				    }
 			    }
 			    
 		    }

@@ -131,7 +131,10 @@ namespace Implementationen.WebService
                 {
                     // The image is only re-encoded as JPEG, not scaled; ThumbnailGroesse is not
                     // applied here.
-                    bilddaten = _ErstelleMiniaturBild(_HoleBildAus(dateiname));
+                    using (var bild = _HoleBildAus(dateiname))
+                    {
+                        bilddaten = _ErstelleMiniaturBild(bild);
+                    }
                 }
 
             }

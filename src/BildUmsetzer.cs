@@ -55,9 +55,10 @@ namespace Implementationen.WebService
                 // the manufacturer name is empty.
                 var kompletterBildpfad = _DateiBasisOperationen.FuegeZusammen(_BildPfad, katalogArtikelBild.Name);
                 // The values 640, 480 and 20971520 are passed unchanged to the scaler.
-                var bild = _BildSkalierer.VerkleinereBild(kompletterBildpfad, 640, 480, 20971520);
-
-                katalogArtikelBild.Bild = _ErstelleBild(bild);
+                using (var bild = _BildSkalierer.VerkleinereBild(kompletterBildpfad, 640, 480, 20971520))
+                {
+                    katalogArtikelBild.Bild = _ErstelleBild(bild);
+                }
             }
 
             return katalogArtikelBild;
@@ -90,6 +91,11 @@ namespace Implementationen.WebService
 
         private string _ErmittleDenBildnamenFuer(string gln, string bildname)
         {
+            // Without a GLN there is no folder and no image, so the supplier image is the fallback.
+            if (string.IsNullOrEmpty(gln))
+            {
+                return string.Empty;
+            }
             // The folder is set before the validity check because that check looks the file up in
             // _BildPfad.
             _SetzeBildPfadFuer(gln);

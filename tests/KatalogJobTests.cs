@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using ElvoNex.Tools;
 using GlobaleDefinitionen;
 using GlobaleDefinitionen.WebService;
 using Implementationen.WebService;
@@ -78,6 +79,24 @@ namespace Backend.Tests
             Func<Wagr[], UmsetzerDaten> daten = wagrs => new UmsetzerDaten { WagrListe = new ObservableCollection<Wagr>(wagrs), WkprListe = new ObservableCollection<Wkpr>(), WsSortimentListe = new ObservableCollection<WsSortiment>() };
 
             Assert.Single(new HashSet<UmsetzerDaten> { daten(new[] { wagr }), daten(new[] { wagr, wagr }) });
+        }
+
+        [Fact]
+        public void Bilder_NachDemKodierenFreigegeben_OhneHerstellerGlnDasBildDesLieferanten()
+        {
+            var geladen = new List<Image>();
+            var skalierer = new MerkenderSkalierer { Bilder = geladen };
+            var zast = new Zast { zast_ean = "4000000000017", zast_lief_gln = _Lieferant, zast_bild_name = "display.jpg" };
+            var katalogArtikel = new KatalogArtikel();
+
+            new AuswahlArtikelErsteller(new BildPfadErsteller { Basispfad = "bilder" }) { _HoleBildAus = name => _Merke(geladen, Image.FromFile(name)) }.FuelleEinenAuswahlArtikel(zast);
+            new ArtikelBildErsteller(new BildPfadErsteller(), new DateiBasisOperationen(), skalierer) { HoleBildAus = name => _Merke(geladen, Image.FromFile(name)) }.FulleAus(zast);
+            new BildUmsetzer(new BildPfadErsteller { Basispfad = "bilder" }, new DateiBasisOperationen(), skalierer)
+                .SetzeWerteImKatalogArtikel(katalogArtikel, new UmsetzerDaten { Wart = new Wart(), Wkat = new Wkat { wkat_gln = _Lieferant }, Waka = new Waka { waka_bildname = "display.jpg" } });
+
+            Assert.Equal("display.jpg", katalogArtikel.Bild.Name);
+            Assert.Equal(4, geladen.Count);
+            Assert.All(geladen, bild => Assert.Throws<ArgumentException>(() => bild.Width));
         }
 
         [Fact]
@@ -156,11 +175,27 @@ namespace Backend.Tests
             }
         }
 
+        private static Image _Merke(List<Image> geladen, Image bild)
+        {
+            geladen.Add(bild);
+            return bild;
+        }
+
         private static int _Breite(byte[] jpeg)
         {
             using (var bild = Image.FromStream(new MemoryStream(jpeg)))
             {
                 return bild.Width;
+            }
+        }
+
+        private class MerkenderSkalierer : IBildSkalierer
+        {
+            public List<Image> Bilder;
+
+            public Image VerkleinereBild(string dateiname, int breite, int hoehe, long grenze)
+            {
+                return _Merke(Bilder, new BildSkalierer().VerkleinereBild(dateiname, breite, hoehe, grenze));
             }
         }
     }
