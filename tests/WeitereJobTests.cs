@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using GlobaleDefinitionen.WebService;
+using Implementationen.WebService.ExportManuelleArtikel;
 using Implementationen.WebService.Host;
 using Xunit;
 
@@ -70,6 +71,10 @@ namespace Backend.Tests
             Assert.Equal("G1/Schuhe/DE,G2/Taschen/DE", TestDatenbank.Lies("SELECT GROUP_CONCAT(prik_gln_lieferant, '/', SUBSTRING_INDEX(prik_katalognr, '_', 1), '/', prik_verkaufsland ORDER BY prik_gln_lieferant) FROM prik"));
             Assert.Equal("HW,HW,HW,HW", TestDatenbank.Lies("SELECT GROUP_CONCAT(prip_saison_parameter) FROM prip JOIN prik ON prik_key_prik = prip_key_prik"));
             Assert.Equal("Bequem,Bequem", TestDatenbank.Lies("SELECT GROUP_CONCAT(prim_memo) FROM prim JOIN prik ON prik_key_prik = prim_key_prik"));
+
+            var ersteller = new GruppenKatalogErsteller();
+            Assert.NotNull(ersteller.Erstelle(new GlobaleDefinitionen.ServerParameter(), "4000000000100", new[] { _ManuellerArtikel("2") }));
+            Assert.Null(ersteller.Erstelle(new GlobaleDefinitionen.ServerParameter(), "4000000000100", new ManuellerArtikel[0]));
         }
 
         [Fact]

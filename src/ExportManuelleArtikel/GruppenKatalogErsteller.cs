@@ -42,6 +42,7 @@ namespace Implementationen.WebService.ExportManuelleArtikel
     public Pricat Erstelle(ServerParameter parameter, String kundeGln, IList<ManuellerArtikel> artikel)
     {
       _ServerParamer = parameter;
+      _Katalog = null;
       _Erstelle(kundeGln, artikel);
       return _Katalog;
     }
