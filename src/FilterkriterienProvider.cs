@@ -459,7 +459,7 @@ namespace Implementationen.WebService
             var sonderzeichen = BestellnummerSonderzeichen.Zeichen;
             // Removes every character in BestellnummerSonderzeichen.Zeichen from the order number,
             // one character after another.
-            return sonderzeichen.Aggregate(bestNr, (c1, c2) => c1.Replace(c2.ToString(CultureInfo.InvariantCulture), string.Empty));
+            return sonderzeichen.Aggregate(bestNr, (nummer, zeichen) => nummer.Replace(zeichen.ToString(CultureInfo.InvariantCulture), string.Empty));
         }
 
         private string _EntferneEanString(string bestNr)

@@ -92,7 +92,7 @@ namespace Implementationen.WebService
 			// The main article comes first, followed by its display components, in the order the
 			// provider returns them.
 			if(artikel != null && _IstDisplayartikel(artikel))
-				_HoleDisplayKonpomentenlUndFuegeInListeEin(serverParameter, katalogArtikelSchluessel, artikelliste);
+				_HoleDisplayKomponentenUndFuegeInListeEin(serverParameter, katalogArtikelSchluessel, artikelliste);
 		}
 
 		private bool _IstDisplayartikel(KatalogArtikel katalogArtikel)
@@ -103,7 +103,7 @@ namespace Implementationen.WebService
 			return artikeleigenschaft != null;
 		}
 
-		private void _HoleDisplayKonpomentenlUndFuegeInListeEin(ServerParameter serverParameter, KatalogArtikelSchluessel katalogArtikelSchluessel, List<KatalogArtikel> artikelliste)
+		private void _HoleDisplayKomponentenUndFuegeInListeEin(ServerParameter serverParameter, KatalogArtikelSchluessel katalogArtikelSchluessel, List<KatalogArtikel> artikelliste)
 		{
 			var displaykomponenten = _UmsetzerDatenBereitsteller.HoleDisplaykomponentenFuer(serverParameter, katalogArtikelSchluessel.KatalogKey, katalogArtikelSchluessel.ArtikelKey);
 
@@ -118,7 +118,7 @@ namespace Implementationen.WebService
 		            .ToArray();
 
 			// Components that fail to build are dropped silently; the error is already logged.
-			artikelliste.AddRange(artikelSchluessel.Select(artikelSchluessel1 => HoleKatalogArtikel(serverParameter, artikelSchluessel1)).Where(katalogArtikel => katalogArtikel != null));
+			artikelliste.AddRange(artikelSchluessel.Select(schluessel => HoleKatalogArtikel(serverParameter, schluessel)).Where(katalogArtikel => katalogArtikel != null));
 		}
 
 	    public KatalogArtikel HoleKatalogArtikel(ServerParameter serverParameter, KatalogArtikelSchluessel katalogArtikelSchluessel)

@@ -16,9 +16,9 @@ namespace Implementationen.WebService.ExportManuelleArtikel
         public BildSpeicherer() : this(new BildPfadErsteller(), new DateiErzeuger(), new VerzeichnisBasisOperationen())
         {
         }
-        public BildSpeicherer(IBildPfadErsteller pfadErstelller, IDateiErzeuger dateiErzeuger, IVerzeichnisBasisOperationen verzeichnisBasisOperationen)
+        public BildSpeicherer(IBildPfadErsteller pfadErsteller, IDateiErzeuger dateiErzeuger, IVerzeichnisBasisOperationen verzeichnisBasisOperationen)
         {
-            _PfadErsteller = pfadErstelller;
+            _PfadErsteller = pfadErsteller;
             _DateiErzeuger = dateiErzeuger;
             _VerzeichnisBasisOperationen = verzeichnisBasisOperationen;
         }

@@ -18,7 +18,7 @@ namespace Implementationen.WebService.ExportManuelleArtikel
     private readonly IWkndService _WkndService;
 
     private Pricat _Katalog;
-    private ServerParameter _ServerParamer;
+    private ServerParameter _ServerParameter;
     private string _Land;
 
     public GruppenKatalogErsteller() : this(new KopfErsteller(), new PositionsErsteller(), new WkndImplementation())
@@ -41,7 +41,7 @@ namespace Implementationen.WebService.ExportManuelleArtikel
     /// </summary>
     public Pricat Erstelle(ServerParameter parameter, String kundeGln, IList<ManuellerArtikel> artikel)
     {
-      _ServerParamer = parameter;
+      _ServerParameter = parameter;
       _Katalog = null;
       _Erstelle(kundeGln, artikel);
       return _Katalog;
@@ -81,7 +81,7 @@ namespace Implementationen.WebService.ExportManuelleArtikel
     private void _HoleDasLand(string kundeGln)
     {
       Wknd wknd = _WkndService
-        .HoleAlleFuerFilter(_ServerParamer,
+        .HoleAlleFuerFilter(_ServerParameter,
                             Filterkriterium
                               .FilterkriterienFuer<Wknd>(Filtertyp.DB2, Operator.Gleich, x => x.wknd_iln,
                                                                      kundeGln))
