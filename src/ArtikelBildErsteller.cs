@@ -102,9 +102,7 @@ namespace Implementationen.WebService
 
 			MemoryStream stream = new MemoryStream();
 			bild.Save(stream, ImageFormat.Jpeg);
-			byte[] bilddaten = stream.ToArray();
-
-			return bilddaten;
+			return stream.ToArray();
 		}
     }
 }

@@ -116,7 +116,7 @@ namespace Implementationen.WebService
 			foreach (var zast in zastListe.Where(x => !string.IsNullOrEmpty(x.zast_ek_set_nr)))
 			{
 				var oder = new Filterkriterium { FilterListe = _ErzeugeOrFilterZeile(zast), Filtertyp = Filtertyp.Oder };
-				filterliste.AddRange(new List<Filterkriterium> { new Filterkriterium { FilterListe = new List<Filterkriterium> { oder }, Filtertyp = Filtertyp.Oder } });
+				filterliste.Add(new Filterkriterium { FilterListe = new List<Filterkriterium> { oder }, Filtertyp = Filtertyp.Oder });
 			}
 
 			return _WeskService.HoleAlleFuerFilter(new ServerParameter(), filterliste);
@@ -144,14 +144,12 @@ namespace Implementationen.WebService
 
 	    private IList<Filterkriterium> _ErmittleFilterkriterien(KatalogArtikelListenSuchParameter suchparameter)
         {
-            var filter = _FilterkriterienProvider.ErstelleFilterAus(suchparameter);
-            return filter;
+            return _FilterkriterienProvider.ErstelleFilterAus(suchparameter);
         }
 
         private string _ErmittleOrderByStatement(string sortierung)
         {
-            var orderby = _SortierungsProvider.ErstelleSortierungAus(sortierung);
-            return orderby;
+            return _SortierungsProvider.ErstelleSortierungAus(sortierung);
         }
 
         private IList<GlobaleDefinitionen.Zast> _ErmittleArtikelListeAusDemZentralenArtikelstamm(
@@ -175,8 +173,7 @@ namespace Implementationen.WebService
 
         private string _HoleMaxErgebnismengeAusDerConfig()
         {
-            var maxItem = ConfigurationManager.AppSettings["MaxErgebnismenge"];
-            return maxItem;
+            return ConfigurationManager.AppSettings["MaxErgebnismenge"];
         }
 
         private AuswahlArtikel[] _KopiereZastListeInAuswahlArtikelListe(IList<GlobaleDefinitionen.Zast> liste, string land)
@@ -212,9 +209,7 @@ namespace Implementationen.WebService
                 zast.zast_land = land;
             }
 
-            var ret = _AuswahlArtikelErsteller.FuelleEinenAuswahlArtikel(zast);
-
-            return ret;
+            return _AuswahlArtikelErsteller.FuelleEinenAuswahlArtikel(zast);
         }
     }
 }

@@ -129,7 +129,7 @@ namespace Implementationen.WebService
         {
             // The template holds no outer braces, because those would clash with the format
             // placeholders. They are added around the result instead.
-            var body = "{" + string.Format(_TemplateString,
+            return "{" + string.Format(_TemplateString,
                 _MaskiereJson(_Mitgliedsnummer),
                 _MaskiereJson(benutzer.Username),
                 _MaskiereJson(_Entschluessele(benutzer.Passwort)),
@@ -138,7 +138,6 @@ namespace Implementationen.WebService
                 _MaskiereJson(benutzer.Name),
                 benutzer.Aktiv ? "true" : "false") + 
             "}";
-            return body;
         }
 
         private static string _MaskiereJson(string text)

@@ -134,9 +134,7 @@ namespace Implementationen.WebService
             MemoryStream ms = new MemoryStream();
             bild.Save(ms, ImageFormat.Jpeg);
 
-            var content = ms.ToArray();
-
-            return content;
+            return ms.ToArray();
         }
 
 

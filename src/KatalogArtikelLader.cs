@@ -133,9 +133,7 @@ namespace Implementationen.WebService
         {
             // A null catalogue number accepts the first article in the list, which is the newest.
             // A non-null number must match KatalogNr exactly.
-            var auswahlArtikel = auswahlArtikelListe.FirstOrDefault(x => _Katalognummer == null || x.KatalogNr == _Katalognummer);
-
-            return auswahlArtikel;
+            return auswahlArtikelListe.FirstOrDefault(x => _Katalognummer == null || x.KatalogNr == _Katalognummer);
         }
 
         private string _LieferantenGln;

@@ -82,7 +82,7 @@ namespace Implementationen.WebService
 
         private WsLieferant _ErstelleWsLieferantAusWlie(Wlie wlie)
         {
-            var wsWlie = new WsLieferant
+            return new WsLieferant
                 {
                     Fax = wlie.wlie_fax,
                     GLN = wlie.wlie_gln,
@@ -101,9 +101,6 @@ namespace Implementationen.WebService
                     Waehrung = wlie.wlie_waehrung,
                     Web = wlie.wlie_web
                 };
-
-
-            return wsWlie;
         }
     }
 }

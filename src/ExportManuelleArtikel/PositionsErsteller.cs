@@ -167,7 +167,7 @@ namespace Implementationen.WebService.ExportManuelleArtikel
       // An article without sizes still adds an empty details entry to the catalogue.
       if (!Positionen.Any()) return new Prim();
       
-      var details = new Prim
+      return new Prim
       {
         Status = ElementStatus.Alt,
         prim_key_prip = Positionen.First().prip_key_prip,
@@ -180,8 +180,6 @@ namespace Implementationen.WebService.ExportManuelleArtikel
         prim_memo = _EigenschaftsErmittler.Ermittle(Artikeleigenschaft.Beschreibung),
         prim_sohle = _EigenschaftsErmittler.Ermittle(Artikeleigenschaft.Absatzhoehe),
       };
-
-      return details;
     }
   }
 }

@@ -44,8 +44,7 @@ namespace ElvoNex.Implementationen.WebService
         #region private
         private GlobaleDefinitionen.SchaufensterArtikelImport _ErstelleSchaufensterArtikel()
         {
-            GlobaleDefinitionen.SchaufensterArtikelImport result;
-            result = _ErstelleEinenNeuenSchaufensterArtikel();
+            var result = _ErstelleEinenNeuenSchaufensterArtikel();
             // The empty list set just before is replaced with whatever the mapper returns.
             result.ArtikelListe = _SfiaMapper.HoleSchaufensterArtikelImportSeit(_ServerParameter, _LetzeAusfuehrung);
             return result;
