@@ -40,7 +40,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J1_AuswahlArtikelMitMiniaturbild()
+        public void AuswahlArtikelMitMiniaturbild()
         {
             var artikel = _Dienst.HoleAuswahlArtikel(_Gln, _Nr, new KatalogArtikelListenSuchParameter { LiefHerstGln = _Lieferant, CountryId = "AT" }, null);
 
@@ -50,7 +50,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J1_KeineDoppletenArtikelBehaeltDenErstenJeGrundartikel()
+        public void KeineDoppletenArtikelBehaeltDenErstenJeGrundartikel()
         {
             TestDatenbank.FuegeEin("zast", new { zast_ean = "4000000000031", zast_lief_gln = _Lieferant, zast_land = "DE", zast_ist_Verbandskatalog = 1, zast_key_wart = 10, zast_ecc = 1 });
             var suche = new KatalogArtikelListenSuchParameter { LiefHerstGln = _Lieferant, CountryId = "DE", KeineDoppletenArtikel = true };
@@ -59,7 +59,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J3_KatalogArtikelMitDisplaykomponenten()
+        public void KatalogArtikelMitDisplaykomponenten()
         {
             var artikel = _Dienst.HoleKatalogArtikel(_Gln, _Nr, _Lieferant, "DE", new[] { new KatalogArtikelSchluessel { KatalogKey = 1, ArtikelKey = 5 } });
 
@@ -73,7 +73,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J3_UmsetzerDatenMitGleichenListeninhaltenSindGleichUndGebenDenGleichenHash()
+        public void UmsetzerDatenMitGleichenListeninhaltenSindGleichUndGebenDenGleichenHash()
         {
             var wagr = new Wagr();
             Func<Wagr[], UmsetzerDaten> daten = wagrs => new UmsetzerDaten { WagrListe = new ObservableCollection<Wagr>(wagrs), WkprListe = new ObservableCollection<Wkpr>(), WsSortimentListe = new ObservableCollection<WsSortiment>() };
@@ -100,7 +100,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J4_KatalogArtikelFuerEineSuche()
+        public void KatalogArtikelFuerEineSuche()
         {
             TestDatenbank.FuegeEin("zast", new { zast_ean = "4000000000024", zast_lief_gln = _Lieferant, zast_land = "DE", zast_ist_Verbandskatalog = 1, zast_key_wkat = 1, zast_key_waka = 6, zast_key_wart = 11 });
             var suche = new WsArtikelListenSuchParameter { Eanliste = new[] { "04000000000024" }.ToList(), CountryId = "DE" };
@@ -112,7 +112,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J5_KatalogArtikelAusDerAuswahl()
+        public void KatalogArtikelAusDerAuswahl()
         {
             var auswahl = new[]
             {
@@ -126,7 +126,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J6_BilderZurEanListe()
+        public void BilderZurEanListe()
         {
             var bild = _Dienst.HoleBilder(_Gln, _Nr, new[] { "4000000000017", "4000000000024" }).Single();
 
@@ -135,7 +135,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J14_AbgelehnteKunden()
+        public void AbgelehnteKunden()
         {
             TestDatenbank.FuegeEin("wknd", new { wknd_iln = "4000000000999", wknd_nr = "999", wknd_darf = 0 });
             var suche = new KatalogArtikelListenSuchParameter { LiefHerstGln = _Lieferant, CountryId = "DE" };
@@ -147,7 +147,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J14_LieferantenErgaenzungNurFuerEinenZugeordnetenLieferanten()
+        public void LieferantenErgaenzungNurFuerEinenZugeordnetenLieferanten()
         {
             TestDatenbank.FuegeEin("wkli", new { wkli_kund_gln = "4000000000100", wkli_lief_gln = _Lieferant });
             var pruefer = new KundenPruefer();

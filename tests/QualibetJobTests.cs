@@ -11,8 +11,8 @@ using Xunit;
 namespace Backend.Tests
 {
     /// <summary>
-    /// J7 against the Qualibet stand-in, started here with its keys and company 4711; the options
-    /// of customer 100 point at it.
+    /// User registration against the Qualibet stand-in, started here with its keys and company
+    /// 4711; the options of customer 100 point at it.
     /// </summary>
     public class QualibetJobTests : IDisposable
     {
@@ -33,7 +33,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J7_BenutzerAnlegen_VergebenerNameUndUnbekannteFirmaScheitern()
+        public void BenutzerAnlegen_VergebenerNameUndUnbekannteFirmaScheitern()
         {
             var dienst = new WebServiceDienst();
 

@@ -21,7 +21,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J2_GeaenderteKatalogArtikelSeitDatum()
+        public void GeaenderteKatalogArtikelSeitDatum()
         {
             TestDatenbank.FuegeEin("zast", new { zast_key_wkat = 1, zast_key_waka = 5, zast_wkat_editdat = new DateTime(2026, 6, 1) });
             TestDatenbank.FuegeEin("zast", new { zast_key_wkat = 1, zast_key_waka = 5, zast_wkat_editdat = new DateTime(2026, 6, 1) });
@@ -33,7 +33,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J8_J9_LieferantenSucheUndLieferantenZuKeys()
+        public void LieferantenSucheUndLieferantenZuKeys()
         {
             TestDatenbank.FuegeEin("wlie", new { wlie_key_wlie = 42, wlie_gln = "4012345000009", wlie_kurz = "Muster", wlie_name1 = "Muster Sport GmbH", wlie_org_liefnr = 815, wlie_ort = "Hagen" });
 
@@ -42,7 +42,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J10_J11_SchaufensterArtikelUndSortimentskennzeichenSeitDemLetztenLauf()
+        public void SchaufensterArtikelUndSortimentskennzeichenSeitDemLetztenLauf()
         {
             TestDatenbank.FuegeEin("sfia", new { sfia_key_sfia = 1, sfia_ean = "111", sfia_editdat = new DateTime(2026, 1, 1) });
             TestDatenbank.FuegeEin("sfia", new { sfia_key_sfia = 2, sfia_ean = "222", sfia_editdat = new DateTime(2026, 6, 1) });
@@ -55,7 +55,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J12_ManuelleArtikelAlsKatalogJeGruppe_UnbekanntesJzKzSpeichertNichts()
+        public void ManuelleArtikelAlsKatalogJeGruppe_UnbekanntesJzKzSpeichertNichts()
         {
             TestDatenbank.FuegeEin("wknd", new { wknd_iln = "4000000000100", wknd_nr = "100", wknd_darf = 1, wknd_land = "DE" });
             TestDatenbank.FuegeEin("wgrp", new { wgrp_gln_kunde = "4000000000100", wgrp_gln = "G1", wgrp_bez = "Schuhe " });
@@ -78,7 +78,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void J13_BildGanzUndKlein_NichtAusserhalbDesBildordners()
+        public void BildGanzUndKlein_NichtAusserhalbDesBildordners()
         {
             var basis = Path.GetFullPath("bilder");
             if (Directory.Exists(Path.Combine(basis, "H1")))
