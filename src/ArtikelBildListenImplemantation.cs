@@ -37,14 +37,14 @@ namespace Implementationen.WebService
 
 		private List<Filterkriterium> _ErstelleFilterFuer(bool kundeHatEccVertrag, IEnumerable<string> eanliste)
 		{
-			var ret = new List<Filterkriterium> {_ErstelleEanFiler(eanliste)};
+			var ret = new List<Filterkriterium> {_ErstelleEanFilter(eanliste)};
 			// Without an ECC contract, only articles whose zast_ecc field is false are requested.
 			if (kundeHatEccVertrag == false)
 				ret.Add(Filterkriterium.FilterkriteriumFuer(Filtertyp.Feld, Operator.Gleich, "s.zast_ecc", false));
 			return ret;
 		}
 
-	    private Filterkriterium _ErstelleEanFiler(IEnumerable<string> eanliste)
+	    private Filterkriterium _ErstelleEanFilter(IEnumerable<string> eanliste)
 	    {
 			var filter = new Filterkriterium {Tabellenfeld = "e.zast_ean", Operator = Operator.SelectIn, Filtertyp = Filtertyp.Feld};
 		    var wert = string.Empty;
